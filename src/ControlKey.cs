@@ -1,0 +1,7 @@
+public enum ControlKey
+{
+    MoveUp , 
+    MoveDown , 
+    MoveRight , 
+    MoveLeft , 
+}

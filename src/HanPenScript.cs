@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class HanPenScript : MonoBehaviour
+{
+    int random;
+    float posplus;
+    float ro;
+    private float HP;
+    private GameObject expol;
+    private GameObject dam;
+    public AudioClip explosion;
+    public AudioClip damaged;
+    // Start is called before the first frame update
+    void Start()
+    {
+        expol = GameObject.FindGameObjectWithTag("Audio");
+        dam = GameObject.FindGameObjectWithTag("AudioDamaged");
+    }
+
+    void OnEnable(){ // 初期化　再初期化
+        HP = 150;
+        random = Random.Range(-1, 1);
+        posplus = Random.Range(-10f, -25f);
+        ro = Random.Range(20f,40f);
+        if(random == 0) {random = 1;}
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(HP <= 0){
+            ScoreManager.score += 500;
+            ScoreManager.BornusScore = 500;
+            expol.GetComponent<AudioSource>().PlayOneShot(explosion);
+            gameObject.SetActive(false);
+        }
+        transform.position += new Vector3(0, 0, posplus*Time.deltaTime);
+        transform.Rotate(new Vector3(random*ro*Time.deltaTime, 0 ,0));
+        if(this.transform.position.z < -10){
+                gameObject.SetActive(false);
+        }
+    }
+
+    void OnTriggerEnter(Collider other){
+        if(other.tag == "beam"){
+            HP += -8;
+            dam.GetComponent<AudioSource>().PlayOneShot(damaged);
+        }
+        if(other.tag == "dvBullet"){
+            HP += -30;
+        }
+        if(other.tag == "threeway"){
+            HP -= 6;
+        }
+        if(other.tag == "BombExplosion"){
+            HP = 0;
+        }
+
+    }
+}

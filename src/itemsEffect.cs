@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class itemsEffect : MonoBehaviour
+{
+    public GameObject effect;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void OnDisable(){
+        if (this.gameObject.tag == "energytank"){
+            for(int i = 0; i < 12; i++){
+                GameObject clone = Instantiate(effect, transform.position, Quaternion.identity);
+            }
+        } else if (this.gameObject.tag == "bombtank"){
+            
+        }
+        
+    }
+}
