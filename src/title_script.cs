@@ -8,7 +8,7 @@ public class title_script : MonoBehaviour //타이틀 - 조작
     public static bool Alreadystart = true;
     [SerializeField]
     private MusicPlayer Speaker;
-    public static int keytype;
+    public static int keytype = 1;
     public GameObject Parent;
     public bool Start_check; //인트로 스타트
     private bool select_lag; //선택 지연
