@@ -14,6 +14,9 @@ public static class Scenes
     static Scenes()
     {
         Engine.Scenes["title"] = Title;
+        Engine.Scenes["tutorial"] = Tutorial;
+        Engine.Scenes["Endless"] = Endless;
+        Engine.Scenes["Restartcssion"] = Restartcssion;
     }
 
     public static bool Known(string name) => Engine.Scenes.ContainsKey(name);
@@ -51,6 +54,128 @@ public static class Scenes
         title.endless = Add<Text>("endless");
         title.exit = Add<Text>("exit");
         title.Intro = Add<Text>("Intro");
+    }
+
+    static void Tutorial()
+    {
+        Random.InitState(2);
+        Player();
+        var tutorial = new GameObject("Tutorial").AddComponent<TutorialExplnae>();
+        tutorial.ClearGaugetext = Add<Text>("ClearGaugetext");
+        tutorial.explane = Add<Text>("explane");
+        tutorial.Subexplane = Add<Text>("Subexplane");
+        tutorial.kuriatext = Add<Text>("kuriatext");
+        tutorial.backgro = Add<Image>("backgro");
+        tutorial.ClearGauge = Add<Slider>("ClearGauge");
+        tutorial.Walls = Wall("Walls");
+        var tank = Body(Engine.Prefab("tankA"), "energytank", 1);
+        tank.AddComponent<PresentEmerge>();
+        tank.AddComponent<itemsEffect>().effect = Engine.Prefab("tank effect");
+        tutorial.tankA = tank;
+        tutorial.enemy = Body(Engine.Prefab("enemy"), "enemy", 1);
+        tutorial.enemy.AddComponent<PresentEmerge>();
+        tutorial.g = Engine.Prefab("g");
+        tutorial.hapen = HanPenSpawner();
+        var plane = new GameObject("TutorialPlane").AddComponent<TutorialPlane>();
+        plane.skelton = Engine.Prefab("skelton");
+        plane.skelton.tag = "floor";
+        plane.skelton.AddComponent<TutoPlaneMove>();
+        plane.skeltonwall = Wall("skeltonwall");
+    }
+
+    static void Endless()
+    {
+        Random.InitState(3);
+        Player();
+        Music(true, false);
+        HanPenSpawner();
+        var present = Body(Engine.Prefab("present box"), "present", 1);
+        present.AddComponent<PresentEmerge>();
+        new GameObject("Presents").AddComponent<PresentItem>().PresentDebli = present;
+        var debris = Engine.Prefab("debris");
+        debris.tag = "debris";
+        debris.AddComponent<rotatedebli>();
+        new GameObject("Debris").AddComponent<Randomdebli>().debli = debris;
+        Add<Image>("Space").gameObject.AddComponent<SpaceImageRotate>();
+    }
+
+    static void Restartcssion()
+    {
+        Random.InitState(4);
+        new GameObject("NowLoading").AddComponent<NowLoading>().Black = Add<Image>("Black");
+    }
+
+    // The player with its HUD and the sound objects that the enemies look up, as every play scene has them.
+    static GameObject Player()
+    {
+        var player = Body(new GameObject("Player"), "Player", 1);
+        player.GetComponent<Collider>().isTrigger = false;
+        var control = player.AddComponent<NewPlayerController>();
+        control.Player = player;
+        control.Player_rig = player.AddComponent<Rigidbody>();
+        var ui = player.AddComponent<PlayerUI>();
+        ui.PLAYER = player;
+        ui.Pause = new GameObject("Pause");
+        ui.Pause.transform.localScale = Vector3.zero;
+        ui.HPCircle = Add<Image>("HPCircle");
+        ui.Bombback = Add<Image>("Bombback");
+        ui.NewBomb = Add<Image>("NewBomb");
+        ui.HpBar = Add<Image>("HpBar");
+        ui.HPA = Add<Image>("HPA");
+        ui.Carsor_l = Add<Image>("Carsor_l");
+        ui.Carsor_r = Add<Image>("Carsor_r");
+        ui.BlackBoard = Add<Image>("BlackBoard");
+        ui.Gameover = Label("Gameover", "GAME OVER", 0, 200);
+        ui.Restart = Label("Restart", "Restart", 0, -100);
+        ui.backdifficult = Label("backdifficult", "Difficulty", 0, -170);
+        ui.exitgame = Label("exitgame", "Title", 0, -240);
+        ui.Carsor = Label("Carsor", ">", 0, 0);
+        Set(ui, "gameback", Label("gameback", "Back to game", 0, 60));
+        Set(ui, "keyconfig", Label("keyconfig", "Key config", 0, 0));
+        Set(ui, "titelback", Label("titelback", "Back to title", 0, -60));
+        ui.expl = Engine.Prefab("expl");
+        player.AddComponent<Crashenemy>();
+        Add<AudioSource>("Audio", "Audio");
+        Add<AudioSource>("AudioDamaged", "AudioDamaged");
+        return player;
+    }
+
+    // The HanPen spawner: a pool of HanPen, the enemy of the endless mode.
+    static GameObject HanPenSpawner()
+    {
+        var hanpen = Body(Engine.Prefab("HanPen"), "enemy", 1);
+        var script = hanpen.AddComponent<HanPenScript>();
+        script.explosion = Clip("explosion", 1);
+        script.damaged = Clip("damaged", 0.2f);
+        var spawner = new GameObject("HanPen spawner").AddComponent<TestRandomEnemy>();
+        spawner.enemies = hanpen;
+        return spawner.gameObject;
+    }
+
+    // A wall panel of the tutorial course, coming at the player.
+    static GameObject Wall(string name)
+    {
+        var wall = Body(Engine.Prefab(name), "wall", 15);
+        wall.AddComponent<TutoPlaneMove>();
+        return wall;
+    }
+
+    // A tag and a trigger collider of that radius.
+    static GameObject Body(GameObject g, string tag, float radius)
+    {
+        g.tag = tag;
+        var collider = g.AddComponent<Collider>();
+        collider.isTrigger = true;
+        collider.radius = radius;
+        return g;
+    }
+
+    static Text Label(string name, string text, float x, float y)
+    {
+        var label = Add<Text>(name);
+        label.text = text;
+        label.rectTransform.anchoredPosition = new Vector2(x, y);
+        return label;
     }
 
     // The music: two sources, BGM pairs and the endless clips, as blank clips.

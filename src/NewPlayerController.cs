@@ -98,7 +98,7 @@ public class NewPlayerController : MonoBehaviour {
         }
         else 
         {
-            FirstKey_y = 0;
+            FirstKey_x = 0;
         }
         
         if (Input.GetKey(KeyCode.W) == true)

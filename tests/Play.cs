@@ -9,3 +9,22 @@ static class Play
     public static string Scene => SceneManager.GetActiveScene().name;
     public static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 }
+
+static class Shots
+{
+    // A shot or blast of that tag at the target: a trigger collider put in place for a frame, then removed.
+    public static void Hit(GameObject target, string tag, int times = 1)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            var shot = new GameObject("shot") { tag = tag };
+            var collider = shot.AddComponent<Collider>();
+            collider.isTrigger = true;
+            collider.radius = 0.1f;
+            shot.transform.position = target.transform.position;
+            Scenes.Hold(Scenes.Step);
+            Object.Destroy(shot);
+            Scenes.Hold(Scenes.Step);
+        }
+    }
+}

@@ -9,6 +9,7 @@ public class TitleTests
     [Fact]
     public void TitleMenuTurnsWithDownAndOpensTrainingThenTheSecretKeysLoadBoss()
     {
+        title_script.Alreadystart = true;
         Scenes.Load("title");
         Scenes.Hold(14);
         Assert.Equal("Training", Play.Get<Text>("tutorial").text);
