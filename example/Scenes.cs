@@ -1,5 +1,6 @@
 // The scenes of the game as the Unity editor would hold them: each creates the objects that its scripts
 // look up and sets their fields, with Random.InitState first so that runs repeat. Art and sound are blank.
+using System.Collections.Generic;
 using Math = System.Math;
 using System.Reflection;
 using UnityEngine;
@@ -9,7 +10,8 @@ public static class Scenes
 {
     public const float Step = 1f / 60f;
     /// <summary>Seconds run since the start.</summary>
-    public static float Seconds { get; private set; }
+    public static float Seconds => frames / 60f;
+    static int frames;
 
     static Scenes()
     {
@@ -17,6 +19,7 @@ public static class Scenes
         Engine.Scenes["tutorial"] = Tutorial;
         Engine.Scenes["Endless"] = Endless;
         Engine.Scenes["Restartcssion"] = Restartcssion;
+        Engine.Scenes["Boss"] = Boss;
     }
 
     public static bool Known(string name) => Engine.Scenes.ContainsKey(name);
@@ -34,7 +37,7 @@ public static class Scenes
         for (int i = 0; i < Math.Round(seconds * 60) && !Engine.QuitRequested; i++)
         {
             Engine.Frame(Step);
-            Seconds += Step;
+            frames++;
         }
         Engine.Release(keys);
     }
@@ -103,6 +106,64 @@ public static class Scenes
     {
         Random.InitState(4);
         new GameObject("NowLoading").AddComponent<NowLoading>().Black = Add<Image>("Black");
+    }
+
+    static void Boss()
+    {
+        Random.InitState(5);
+        Player();
+        Music(false, false);
+        var boss = Body(new GameObject("Boss"), "Boss", 20);
+        boss.transform.position = new Vector3(0, 0, 100);
+        boss.AddComponent<Rigidbody>();
+        var script = boss.AddComponent<Boss>();
+        Set(script, "Body", Part("Body", boss).AddComponent<Animator>());
+        Set(script, "Canon", Part("Canon", boss).AddComponent<Animator>());
+        Set(script, "boss", boss);
+        var missile = Body(Engine.Prefab("missile"), "TargetMisile", 0.5f);
+        missile.transform.position = boss.transform.position;
+        missile.AddComponent<TrailRenderer>();
+        missile.AddComponent<BossMissile>();
+        Set(script, "PrefabMissile", missile);
+        var armBeam = Body(Engine.Prefab("arm beam"), "TargetMisile", 0.5f);
+        armBeam.AddComponent<TrailRenderer>();
+        armBeam.AddComponent<BossBeam>();
+        Set(script, "PrefabArmBeam", armBeam);
+        var gun = Body(Engine.Prefab("gun shot"), "bullet", 0.5f);
+        gun.AddComponent<BossGun>();
+        gun.AddComponent<Bulletfalse>();
+        Set(script, "PrefubGun", gun);
+        foreach (var list in new[] { "ArmBeam", "Missile", "GunB" }) Set(script, list, new List<GameObject>());
+        Set(script, "LArmBeam", Part("LArmBeam", boss, -20));
+        Set(script, "RArmBeam", Part("RArmBeam", boss, 20));
+        foreach (var wave in new[] { "FirstPar", "SecondPar", "TherdPar" })
+            Set(script, wave, new[] { Off(new GameObject(wave + " effect")) });
+        var beams = new[] { Off(new GameObject("beam L")), Off(new GameObject("beam R")) };
+        foreach (var beam in beams)
+        {
+            beam.tag = "bullet";
+            beam.transform.position = boss.transform.position;
+            beam.AddComponent<ParticleSystem>();
+        }
+        Set(script, "beam", beams);
+        var weakPoint = Body(Part("weak point", boss, 0, -12), "Untagged", 3);
+        weakPoint.AddComponent<Boss_kassdame>();
+        Set(weakPoint.GetComponent<Boss_kassdame>(), "bossscr", script);
+    }
+
+    // A part of the boss, placed beside its body.
+    static GameObject Part(string name, GameObject boss, float x = 0, float y = 0)
+    {
+        var part = new GameObject(name);
+        part.transform.SetParent(boss.transform);
+        part.transform.localPosition = new Vector3(x, y, 0);
+        return part;
+    }
+
+    static GameObject Off(GameObject g)
+    {
+        g.SetActive(false);
+        return g;
     }
 
     // The player with its HUD and the sound objects that the enemies look up, as every play scene has them.

@@ -109,7 +109,7 @@ public class Boss : MonoBehaviour
         if(i == LastAct)
         {
             i++;
-            if(i == 6)
+            if(i == 5)
             {
                 i = 0;
             }
