@@ -1,6 +1,7 @@
 // The scenes of the game as the Unity editor would hold them: each creates the objects that its scripts
 // look up and sets their fields, with Random.InitState first so that runs repeat. Art and sound are blank.
 using System.Collections.Generic;
+using ArgumentException = System.ArgumentException;
 using Math = System.Math;
 using System.Reflection;
 using UnityEngine;
@@ -222,7 +223,7 @@ public static class Scenes
     }
 
     // A tag and a trigger collider of that radius.
-    static GameObject Body(GameObject g, string tag, float radius)
+    public static GameObject Body(GameObject g, string tag, float radius)
     {
         g.tag = tag;
         var collider = g.AddComponent<Collider>();
@@ -256,7 +257,11 @@ public static class Scenes
     public static T Add<T>(string name, string tag = "Untagged") where T : Component, new() =>
         new GameObject(name) { tag = tag }.AddComponent<T>();
 
-    /// <summary>Sets a serialized field, private ones included, as the scene file would.</summary>
-    public static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    /// <summary>Sets a serialized field (public, or private with [SerializeField]) as the scene file would.</summary>
+    public static void Set(object target, string field, object value)
+    {
+        var f = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) throw new ArgumentException($"{field} is not serialized");
+        f.SetValue(target, value);
+    }
 }

@@ -12,7 +12,7 @@ public class DestroyLine : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position-= new Vector3( 0 ,-40f , 0 );
+        transform.position-= new Vector3( 0 ,40f , 0 );
         if (transform.position.y<0)
         {
             Destroy(GetComponent<Image>());

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class TragetPointer : MonoBehaviour
 {
 
-    private GameObject TargetIcon;
+    [SerializeField] private GameObject TargetIcon;
 
     private float radx;
     private float rady;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -39,7 +40,7 @@ public class BossTests
         Scenes.Load("Boss");
         var boss = Play.Get<Boss>("Boss");
         boss.enabled = false;
-        Scenes.Set(boss, "LastAct", 4);
+        typeof(Boss).GetField("LastAct", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(boss, 4);
         int seed = 0;
         do Random.InitState(++seed); while (Random.Range(0, 5) != 4);
         Random.InitState(seed);

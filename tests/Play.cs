@@ -28,3 +28,16 @@ static class Shots
         }
     }
 }
+
+static class Rig
+{
+    // A scene that no scene of the example holds: the test does the host's part.
+    public static void Build(System.Action build)
+    {
+        Engine.Scenes["rig"] = build;
+        Scenes.Load("rig");
+    }
+
+    public static GameObject Thing(string name, string tag = "Untagged", float radius = 0.5f, bool prefab = false) =>
+        Scenes.Body(prefab ? Engine.Prefab(name) : new GameObject(name), tag, radius);
+}
