@@ -50,6 +50,10 @@ public class EndlessTests
         Scenes.Load("title");
         Scenes.Hold(1);
         Assert.False(Play.Get<AudioSource>("Speaker A").isPlaying);
+        Scenes.Load("Boss");
+        Scenes.Hold(0.1f);
+        Assert.Equal("BGM1", Play.Get<AudioSource>("Speaker B").clip.name);
+        Assert.Equal(Play.Get<AudioSource>("Speaker A").scheduled + 30, Play.Get<AudioSource>("Speaker B").scheduled, 3);
         Scenes.Load("Endless");
         Scenes.Hold(0.1f);
         AudioSource a = Play.Get<AudioSource>("Speaker A"), b = Play.Get<AudioSource>("Speaker B");
