@@ -16,7 +16,7 @@ public class Boss : MonoBehaviour
     [SerializeField] List<GameObject> ArmBeam;
     [SerializeField] List<GameObject> Missile;    
 
-    float HP = 10;
+    float HP = 600;
     int LastAct = 3;
     bool Action =false;
     float IdleTime = 0;
@@ -59,6 +59,7 @@ public class Boss : MonoBehaviour
                 g.transform.SetParent(null);
             }
             StartCoroutine(Destroyed());
+            enabled = false;
         }
         else
         {
@@ -66,7 +67,7 @@ public class Boss : MonoBehaviour
             {
                 Mad = true;
                 StartCoroutine(Beam(20));
-                StartCoroutine(Missilelaunch(50));
+                StartCoroutine("Missilelaunch", 50);
                 Action = true;
             }
 
@@ -84,15 +85,15 @@ public class Boss : MonoBehaviour
                 }
 
                 IdleTime -= Time.deltaTime * 1;
-                if (IdleTime < 0)
+                if (IdleTime < 0 && HP >= 400)
                 {
                     Attack(1);
                 }
-                if(HP <400)
+                if(IdleTime < 0 && HP <400 && !Mad)
                 {
                     Attack(1);
                 }
-                if (Mad)
+                if (IdleTime < 0 && Mad)
                 {
                     Attack(2);
                 }
@@ -123,7 +124,7 @@ public class Boss : MonoBehaviour
             case 0:
                 if (!Ming)
                 {
-                    StartCoroutine(Missilelaunch(Random.Range(2, 10) * n));
+                    StartCoroutine("Missilelaunch", Random.Range(2, 10) * n);
                     Ming = true;
                 }
                 break;
@@ -138,12 +139,12 @@ public class Boss : MonoBehaviour
 
                 if (!Bing)
                 {
-                    StartCoroutine(ArmBeamlaunch(Random.Range(10, 40) * n));
+                    StartCoroutine("ArmBeamlaunch", Random.Range(10, 40) * n);
                     Bing = true;
                 }
                 break;
             case 3:
-                StartCoroutine(Move(Random.Range(2, 6) * n));
+                StartCoroutine("Move", Random.Range(2, 6) * n);
                 break;
 
             case 4:
@@ -178,7 +179,7 @@ public class Boss : MonoBehaviour
 
     IEnumerator Missilelaunch(int n)
     {
-        foreach (GameObject g in Missile)
+        foreach (GameObject g in Missile.ToArray())
         {
             
             if (!g.activeSelf)
@@ -455,6 +456,7 @@ public class Boss : MonoBehaviour
 
         Ging = false;
         Action = false;
+        if (!Beaming)
         foreach (GameObject g in beam)
         {
             g.SetActive(false);

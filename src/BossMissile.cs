@@ -42,7 +42,7 @@ public class BossMissile : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        this.transform.LookAt(100 * lastvec);
+        this.transform.LookAt(this.transform.position + 100 * lastvec);
 
         Vector3 h = Player.transform.position - pos;
 

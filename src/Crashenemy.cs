@@ -60,4 +60,10 @@ public class Crashenemy : MonoBehaviour
         yield return new WaitForSeconds(1.2f);
         damagelag = false;
     }
+
+    //途中で消えても次の壁で反応するように
+    private void OnDisable()
+    {
+        damagelag = false;
+    }
 }

@@ -49,7 +49,6 @@ public class TutorialTests
     [Fact]
     public void CourseRowsComeFrom420AndGoBy10AndAWallShakesThePlayerOncePer1point2Seconds()
     {
-        Crashenemy.damagelag = false;
         Scenes.Load("tutorial");
         Scenes.Hold(0.6f);
         var floor = GameObject.FindGameObjectsWithTag("floor");
@@ -68,6 +67,13 @@ public class TutorialTests
         Shots.Hit(player, "wall");
         Scenes.Hold(8 * Scenes.Step);
         Assert.Equal(0, Tilt(player), 1);
+
+        // Leaving the scene within the 1.2 seconds does not keep the next player from shaking.
+        Scenes.Load("tutorial");
+        player = GameObject.FindGameObjectWithTag("Player");
+        Shots.Hit(player, "wall");
+        Scenes.Hold(8 * Scenes.Step);
+        Assert.Equal(21, Tilt(player), 1);
     }
 
     static float Tilt(GameObject g)
