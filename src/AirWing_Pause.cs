@@ -121,12 +121,14 @@ public class AirWing_Pause : MonoBehaviour
                                     if (Input.GetAxis("Vertical") < 0)
                                     {
                                         pauseselect++;
+                                        pausecarsor_1.rectTransform.anchoredPosition = ExitText.rectTransform.anchoredPosition - new Vector2(100, 0);
                                     }
                                     break;
                                 case 2:
                                     if (Input.GetAxis("Vertical") > 0)
                                     {
                                         pauseselect--;
+                                        pausecarsor_1.rectTransform.anchoredPosition = GameBackText.rectTransform.anchoredPosition - new Vector2(100, 0);
                                     }
                                     break;
                             }

@@ -355,7 +355,7 @@ public class NewPlayerController : MonoBehaviour {
     {
         if (FirstKey_y > 0)
         {
-            if(lim_rad >= Player.transform.localEulerAngles.y)
+            if(lim_rad >= Player.transform.localEulerAngles.z)
             {
                 Player.transform.localEulerAngles += new Vector3(0 , 0 ,Time.deltaTime * radZ * FirstKey_y);
                 

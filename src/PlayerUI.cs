@@ -200,6 +200,7 @@ void Update () {
             }
         }
 
+        if (checkpause == true)
         switch (SelectPause)
         {
             case 1:
@@ -216,6 +217,7 @@ void Update () {
             case 2:
                 if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton1))
                 {
+                    Time.timeScale = 1;
                     SceneManager.LoadScene("option");
                 }
                 Carsor.rectTransform.anchoredPosition = new Vector2(keyconfig.rectTransform.anchoredPosition.x - 200, keyconfig.rectTransform.anchoredPosition.y + 30);
@@ -231,6 +233,7 @@ void Update () {
             case 3:
                 if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton1))
                 {
+                    Time.timeScale = 1;
                     SceneManager.LoadScene("title");
                 }
                 Carsor.rectTransform.anchoredPosition = new Vector2(titelback.rectTransform.anchoredPosition.x - 200, titelback.rectTransform.anchoredPosition.y + 30);
@@ -287,8 +290,8 @@ void Update () {
             }
             else
             {
-                HpBar.fillAmount += MaxHp * heart1 - HpBar.fillAmount;
                 HPA.fillAmount += MaxHp * heart1 - HpBar.fillAmount;
+                HpBar.fillAmount += MaxHp * heart1 - HpBar.fillAmount;
             }
 
             recoverpoint = 0;

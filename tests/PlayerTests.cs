@@ -62,6 +62,9 @@ public class PlayerTests
     public void InGameMenuStopsTimeAndOpensOption()
     {
         Scenes.Load("Endless");
+        Scenes.Hold(0.1f, KeyCode.DownArrow);
+        Scenes.Hold(0.1f, KeyCode.Return);
+        Assert.Equal("Endless", Play.Scene);
         Scenes.Hold(0.5f, KeyCode.P);
         Assert.Equal(0, Time.timeScale);
         Assert.True(Play.Find("Pause").transform.localScale.x > 0.5f);
@@ -70,6 +73,7 @@ public class PlayerTests
         Assert.Equal(30, Play.Get<Text>("Carsor").rectTransform.anchoredPosition.y);
         Scenes.Hold(0.1f, KeyCode.Return);
         Assert.Equal("option", Play.Scene);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
