@@ -76,6 +76,8 @@ public static class Scenes
         tank.AddComponent<PresentEmerge>();
         tank.AddComponent<itemsEffect>().effect = Engine.Prefab("tank effect");
         tutorial.tankA = tank;
+        tutorial.tankB = Body(Engine.Prefab("tankB"), "bombtank", 1);
+        tutorial.tankB.AddComponent<PresentEmerge>();
         tutorial.enemy = Body(Engine.Prefab("enemy"), "enemy", 1);
         tutorial.enemy.AddComponent<PresentEmerge>();
         tutorial.g = Engine.Prefab("g");

@@ -21,6 +21,7 @@ public class BombDestroy : MonoBehaviour
     private void OnDestroy()
     {
         //Destroyされるときの処理ここに書いていく
+        if (!gameObject.scene.isLoaded) return;    //シーンを閉じるときは出さない
         var obj = Instantiate(explosionCollider, transform.position, Quaternion.identity);
     }
     private void OnTriggerEnter(Collider other)

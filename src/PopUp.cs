@@ -30,6 +30,7 @@ public class PopUp : MonoBehaviour
             Text TextMsg = GetComponent<Text>();
             TextMsg.color += new Color(0, 0, 0, 0.5f + 0.5f * -Mathf.Cos(cta)); // Cos -1.0 ～ 1.0
         }
+        if (cta >= 2 * Mathf.PI)    //一周したら消す
         Destroy(gameObject);
     }
 }

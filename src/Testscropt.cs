@@ -23,16 +23,16 @@ public class Testscropt : MonoBehaviour {
         float x = Player.transform.position.x;
         float y = Player.transform.position.y;
 
-        θ = Mathf.Atan(y / x);
-        transform.localEulerAngles = new Vector3(0, 0, θ);
+        if (x != 0 || y != 0) θ = Mathf.Atan(y / x);
+        transform.localEulerAngles = new Vector3(0, 0, θ * Mathf.Rad2Deg);
 
 
         if(x>0){        //{x,y}= {+,+}:第一象限（右上）
             if (y > 0)
-                Player.velocity += new Vector3(-grav*Mathf.Cos(θ), -grav*Mathf.Sin(θ),0);
+                Player.velocity += new Vector3(-grav*Mathf.Cos(θ), -grav*Mathf.Sin(θ),0) * Time.deltaTime;
             //{x,y}= {+,-} : 第四象限（右下）
             else if (y < 0)
-                Player.velocity += new Vector3(-grav*Mathf.Cos(θ), -grav*Mathf.Sin(θ),0);
+                Player.velocity += new Vector3(-grav*Mathf.Cos(θ), -grav*Mathf.Sin(θ),0) * Time.deltaTime;
            
 
                     }
@@ -40,10 +40,10 @@ public class Testscropt : MonoBehaviour {
         {
             //{x,y}= {-,+} : 第二象限（左上）
             if(y > 0)
-                Player.velocity += new Vector3(grav*Mathf.Cos(θ), grav*Mathf.Sin(θ),0);
+                Player.velocity += new Vector3(grav*Mathf.Cos(θ), grav*Mathf.Sin(θ),0) * Time.deltaTime;
             //{x,y}= {-,-}: 第三象限（左下）
             else if (y < 0)
-                Player.velocity += new Vector3(grav*Mathf.Cos(θ), grav*Mathf.Sin(θ),0);
+                Player.velocity += new Vector3(grav*Mathf.Cos(θ), grav*Mathf.Sin(θ),0) * Time.deltaTime;
             
 
         }
@@ -55,10 +55,10 @@ public class Testscropt : MonoBehaviour {
         {
             //y軸正方向
             if(y > 0)
-                Player.velocity += new Vector3(grav*Mathf.Sin(θ), 0);
+                Player.velocity += new Vector3(0, -grav) * Time.deltaTime;
             //y軸逆方向
             else if (y < 0)
-                Player.velocity -= new Vector3(grav*Mathf.Sin(θ), 0);
+                Player.velocity += new Vector3(0, grav) * Time.deltaTime;
         }
 
     }

@@ -178,9 +178,8 @@ public class TutorialExplnae : MonoBehaviour {
                             if (Input.GetKey(KeyChange.KeyName[4])) pushtime += Time.deltaTime;
                             break;
                         case 2:
-                            int checkk = 1;
-                            if (Input.GetKeyDown(KeyCode.JoystickButton10)) checkk *= -1;
-                            if(checkk==1)
+                            if (Input.GetKeyDown(KeyCode.JoystickButton10)) check *= -1;
+                            if(check==-1)
                             pushtime += Time.deltaTime;
                             break;
                     }
@@ -241,13 +240,13 @@ public class TutorialExplnae : MonoBehaviour {
                     if (times >=8.0f)
                     {
                         GameObject o = Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
-                        GameObject O = Instantiate(tankA, new Vector3(-5, 0, 50), Quaternion.identity);
+                        GameObject O = Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
                         times = 0;
                     }
                     if(!des)
                     {
                         GameObject o = Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
-                        GameObject O = Instantiate(tankA, new Vector3(-5, 0, 50), Quaternion.identity);
+                        GameObject O = Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
                         des = true;
                     }
                     if (destroycheck == 1)

@@ -344,13 +344,14 @@ public class title_script : MonoBehaviour //타이틀 - 조작
         color_x();
         if (Move_check == true)
         {
-            exit.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            gellery.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            tutorial.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            option.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            game_start.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            endless.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * 600 * Time.deltaTime, 0f);
-            if (Mathf.Abs(Select_xy - exit.rectTransform.anchoredPosition.y) >= 65f)
+            float step = Mathf.Min(600 * Time.deltaTime, -x - Mathf.Abs(Select_xy - exit.rectTransform.anchoredPosition.y)); //x 간격에서 멈춤
+            exit.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            gellery.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            tutorial.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            option.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            game_start.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            endless.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            if (step < 600 * Time.deltaTime)
                 Move_check = false;
         }
         back.transform.Rotate(0, 0, -3f * Time.deltaTime);

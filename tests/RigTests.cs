@@ -116,7 +116,7 @@ public class RigTests
         explosion.SetActive(true);
         Object.Destroy(explosion);
         Scenes.Hold(Scenes.Step);
-        Assert.Equal(3, Engine.Objects.FindAll(g => g.name == "effect(Clone)").Count);
+        Assert.Equal(2, Engine.Objects.FindAll(g => g.name == "effect(Clone)").Count);
         tank.SetActive(false);
         tutorialTank.SetActive(false);
         Assert.Equal(12, Engine.Objects.FindAll(g => g.name == "tank effect(Clone)").Count);
@@ -204,8 +204,10 @@ public class RigTests
         });
         Scenes.Hold(Scenes.Step);
         Assert.Equal(0.5f - 0.5f * Mathf.Cos(Mathf.PI / 10), popup.color.a, 4);
+        Scenes.Hold(0.5f);
+        Assert.NotNull(Play.Find("popup"));
+        Scenes.Hold(0.5f);
         Assert.Null(Play.Find("popup"));
-        Scenes.Hold(1);
         Assert.Equal(-50 * 61 / 60f, mover.transform.position.z, 2);
         Assert.Equal(3 * 61 / 60f, space.transform.localEulerAngles.z, 2);
         Assert.Equal(0, icon.transform.position.magnitude);
@@ -235,7 +237,12 @@ public class RigTests
         });
         Scenes.Hold(Scenes.Step);
         Assert.Equal(new Vector3(3, 1, -30).ToString(), camera.transform.position.ToString());
-        Assert.True(player.velocity.x < 0 && player.velocity.y < 0);
+        Assert.True(Vector3.Distance(new Vector3(-0.6f, -0.8f, 0) * 9.8f / 60, player.velocity) < 1e-4f);
+        Assert.Equal(53.13f, Play.Find("rig").transform.localEulerAngles.z, 2);
+        player.transform.position = new Vector3(0, 4, 0);
+        player.velocity = Vector3.zero;
+        Scenes.Hold(Scenes.Step);
+        Assert.True(Vector3.Distance(new Vector3(0, -9.8f / 60, 0), player.velocity) < 1e-4f);
         Assert.Equal("No hit", text.text);
         Play.Get<Testscropt>("rig").enabled = false;
         player.transform.position = new Vector3(19, 0, 0);

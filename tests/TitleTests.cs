@@ -16,7 +16,7 @@ public class TitleTests
         Assert.Equal("BGM0", Play.Get<AudioSource>("Speaker A").clip.name);
         float before = Play.Get<Text>("tutorial").rectTransform.anchoredPosition.y;
         for (int i = 0; i < 3; i++) Scenes.Hold(0.5f, KeyCode.DownArrow);
-        Assert.True(Play.Get<Text>("tutorial").rectTransform.anchoredPosition.y > before + 190);
+        Assert.Equal(before + 3 * 63, Play.Get<Text>("tutorial").rectTransform.anchoredPosition.y, 2);
         Scenes.Hold(0.5f, KeyCode.Return);
         Assert.Equal("tutorial", Play.Scene);
         Assert.Equal(1, PlayerUI.GameModeNumber);

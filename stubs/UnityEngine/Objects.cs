@@ -33,6 +33,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
+        public SceneManagement.Scene scene => new SceneManagement.Scene { name = Engine.sceneName, isLoaded = !Engine.unloading };
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed &&
             (transform.parent == null ? inScene : transform.parent.gameObject.activeInHierarchy);

@@ -105,10 +105,12 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float PI = MathF.PI;
+        public const float Rad2Deg = 180f / MathF.PI;
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
         public static float Atan(float f) => MathF.Atan(f);
         public static float Abs(float f) => MathF.Abs(f);
+        public static float Min(float a, float b) => MathF.Min(a, b);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
     }
 
