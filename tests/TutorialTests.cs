@@ -30,10 +30,11 @@ public class TutorialTests
         Scenes.Hold(0.1f, KeyCode.B);
         Scenes.Hold(2.1f);
         Assert.Equal("4.スロームーブ", Step);
+        Scenes.Hold(3, KeyCode.LeftShift);
         title_script.keytype = 2;
-        Scenes.Hold(3);
-        Assert.Equal(0, Play.Get<Slider>("ClearGauge").value);
-        Scenes.Hold(6.1f, KeyCode.JoystickButton10);
+        Scenes.Hold(2);
+        Assert.Equal(0.5f, Play.Get<Slider>("ClearGauge").value, 2);
+        Scenes.Hold(3.1f, KeyCode.JoystickButton10);
         title_script.keytype = 1;
         Scenes.Hold(2.1f);
         Assert.Equal("5.スピン", Step);
