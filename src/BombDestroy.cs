@@ -22,7 +22,7 @@ public class BombDestroy : MonoBehaviour
     {
         //Destroyされるときの処理ここに書いていく
         if (!gameObject.scene.isLoaded) return;    //シーンを閉じるときは出さない
-        var obj = Instantiate(explosionCollider, transform.position, Quaternion.identity);
+        Instantiate(explosionCollider, transform.position, Quaternion.identity);
     }
     private void OnTriggerEnter(Collider other)
     {

@@ -18,12 +18,12 @@ public class DestroyExplosion : MonoBehaviour
     private void OnDestroy()
     {
         if (!gameObject.scene.isLoaded) return;   // the scene is being unloaded
-        var clone = Instantiate(Effectexplosion, transform.position, Quaternion.identity);
+        Instantiate(Effectexplosion, transform.position, Quaternion.identity);
     }
 
     void OnDisable()
     {
         if (gameObject.activeInHierarchy) return;   // destroyed, not switched off: OnDestroy shows it
-        var clone = Instantiate(Effectexplosion, transform.position, Quaternion.identity);
+        Instantiate(Effectexplosion, transform.position, Quaternion.identity);
     }
 }

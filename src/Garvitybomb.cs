@@ -37,7 +37,7 @@ public class Garvitybomb : MonoBehaviour
     {
         if(GameObject.FindGameObjectWithTag("Gbomb") != null){
             if(GameObject.FindGameObjectWithTag("Gbomb").transform.position.z <= -2.93){
-                GameObject clone3 = Instantiate(gravityeffect, GameObject.FindGameObjectWithTag("Gbomb").transform.position, transform.rotation);
+                Instantiate(gravityeffect, GameObject.FindGameObjectWithTag("Gbomb").transform.position, transform.rotation);
                 Destroy(GameObject.FindGameObjectWithTag("Gbomb"));
                 StartCoroutine("Gravity");
             }

@@ -252,7 +252,7 @@ void Update () {
 
             if (exptime >= Random.Range(0.15f, 0.4f))
             {
-                GameObject newexpl = (GameObject)Instantiate(expl, player.transform.position + new Vector3(Random.Range(-2.0f, 2.0f), Random.Range(-1.0f, 2.0f), Random.Range(-3.5f, -1.0f)), Quaternion.identity);
+                GameObject newexpl = Instantiate(expl, player.transform.position + new Vector3(Random.Range(-2.0f, 2.0f), Random.Range(-1.0f, 2.0f), Random.Range(-3.5f, -1.0f)), Quaternion.identity);
                 newexpl.transform.Rotate(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
             
                 exptime = 0;

@@ -13,7 +13,7 @@ public class Randomdebli : MonoBehaviour {
         for (int i=0;i<150;i++)
         {
             float size = Random.Range(3f, 15f);
-            GameObject mydetai = (GameObject)Instantiate(debli);
+            GameObject mydetai = Instantiate(debli);
             mydetai.transform.position = new Vector3(Random.Range(-200f, 200f), Random.Range(-150f, 200f), player.transform.position.z+Random.Range(200f,500f));
             mydetai.transform.localEulerAngles = new Vector3(Random.Range(0, 361), Random.Range(0, 361), Random.Range(0, 361));
 

@@ -15,7 +15,7 @@ public class TestRandomEnemy : MonoBehaviour {
         //コピー生成先を所持する
         for (int i = 0; i < pooledAmount; i++)
         {
-            GameObject hanpen = (GameObject)Instantiate(enemies);
+            GameObject hanpen = Instantiate(enemies);
             hanpen.SetActive(false);
             Hanpen.Add(hanpen);
 

@@ -23,7 +23,7 @@ public class TextEffect : MonoBehaviour {
 			}
 			yield break;
 		}
-		GameObject obj = Instantiate (Line, new Vector3 (0, 1080, 0), Quaternion.identity);
+		Instantiate (Line, new Vector3 (0, 1080, 0), Quaternion.identity);
 		yield return new WaitForSeconds (Random.Range (0.1f, 0.6f));
 		StartCoroutine ("InstantLine");
 	}

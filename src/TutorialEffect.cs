@@ -17,7 +17,7 @@ public class TutorialEffect : MonoBehaviour {
 	void OnDisable(){
 		if (gameObject.tag == "energytank" && gameObject.scene.isLoaded) {
 			for (int i = 0; i < 12; i++) {
-				GameObject newobj = Instantiate (effect, this.transform.position, Quaternion.identity);
+				Instantiate (effect, this.transform.position, Quaternion.identity);
 			}
 		} else if (gameObject.tag == "bombtank") {
 			

@@ -239,14 +239,14 @@ public class TutorialExplnae : MonoBehaviour {
                     
                     if (times >=8.0f)
                     {
-                        GameObject o = Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
-                        GameObject O = Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
+                        Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
+                        Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
                         times = 0;
                     }
                     if(!des)
                     {
-                        GameObject o = Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
-                        GameObject O = Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
+                        Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
+                        Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
                         des = true;
                     }
                     if (destroycheck == 1)
@@ -273,7 +273,7 @@ public class TutorialExplnae : MonoBehaviour {
 
                     if (times >= 4.0f)
                     {
-                        GameObject e = Instantiate(enemy, new Vector3(5, 0, 50), Quaternion.identity);
+                        Instantiate(enemy, new Vector3(5, 0, 50), Quaternion.identity);
                         times = 0;
                     }
                     if (destroycheck == 1)
@@ -288,7 +288,7 @@ public class TutorialExplnae : MonoBehaviour {
                         step++;
                         pushtime = 0;
                         StartCoroutine("LagTimes");
-                        GameObject f = Instantiate(g);
+                        Instantiate(g);
                     }
                     break;
                 default:

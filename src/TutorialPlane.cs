@@ -27,7 +27,7 @@ public class TutorialPlane : MonoBehaviour {
             for (int i = 0; i < 19; i++)
             {
                 GameObject o = Instantiate(skelton);
-                o.transform.position = new Vector3(-300 + (float)i * 30, -105, 420);
+                o.transform.position = new Vector3(-300 + i * 30, -105, 420);
             }
             
            

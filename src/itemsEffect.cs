@@ -18,7 +18,7 @@ public class itemsEffect : MonoBehaviour
     void OnDisable(){
         if (this.gameObject.tag == "energytank" && gameObject.scene.isLoaded){
             for(int i = 0; i < 12; i++){
-                GameObject clone = Instantiate(effect, transform.position, Quaternion.identity);
+                Instantiate(effect, transform.position, Quaternion.identity);
             }
         } else if (this.gameObject.tag == "bombtank"){
             
