@@ -70,9 +70,9 @@ public class BossBeam : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider collision)
+    private void OnTriggerEnter(Collider other)
     {
-        if (collision.tag == "Player")
+        if (other.tag == "Player")
         {
             gameObject.SetActive(false);
         }

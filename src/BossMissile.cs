@@ -71,9 +71,9 @@ public class BossMissile : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider collision)
+    private void OnTriggerEnter(Collider other)
     {
-        if(collision.tag == "Player")
+        if(other.tag == "Player")
         {
             gameObject.SetActive(false);
         }

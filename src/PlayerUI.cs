@@ -506,32 +506,32 @@ void Update () {
         }
     }
 
-    void OnTriggerEnter(Collider other2)
+    void OnTriggerEnter(Collider other)
     {
         Debug.Log("nHit");
         if (!Isdamaging)
         {
-            if (other2.tag == "wall")
+            if (other.tag == "wall")
             {
                 HpBar.fillAmount -= heart1 * 30 * difficult_UI.numdiff / 10f;
 
                 StartCoroutine("Damagelag");
             }
-            if (other2.tag == "enemy")
+            if (other.tag == "enemy")
             {
                 HpBar.fillAmount -= heart1 * 20 * difficult_UI.numdiff / 8f;
 
                 StartCoroutine("Damagelag");
             }
 
-            if (other2.tag == "TargetMisile")
+            if (other.tag == "TargetMisile")
             {
                 HpBar.fillAmount -= heart1 * 25 * difficult_UI.numdiff / 6f;
 
                 StartCoroutine("Damagelag");
             }
 
-            if (other2.tag == "bullet")
+            if (other.tag == "bullet")
             {
                 HpBar.fillAmount -= heart1 * 25 * difficult_UI.numdiff / 15f;
                 StartCoroutine("Damagelag");
