@@ -46,7 +46,7 @@ public class Garvitybomb : MonoBehaviour
 
     private IEnumerator Gravity(){　// 画面上敵弾クラスの重力Coroutine
 
-        GameObject player = GameObject.FindGameObjectWithTag("Gravityeffect");
+        GameObject gravityField = GameObject.FindGameObjectWithTag("Gravityeffect");
         float Gx = 0;
         float Gy = 0;
         float distance = 0;
@@ -80,11 +80,11 @@ public class Garvitybomb : MonoBehaviour
             }        
             yield return null;
         }
-        Destroy(player);
-        GameObject clone2 = Instantiate(Bombcollider, GameObject.FindGameObjectWithTag("Gravityeffect").transform.position, transform.rotation);
+        Destroy(gravityField);
+        GameObject blast = Instantiate(Bombcollider, GameObject.FindGameObjectWithTag("Gravityeffect").transform.position, transform.rotation);
         StartCoroutine("Explode");
         yield return new WaitForSeconds(0.1f);
-        Destroy(clone2);
+        Destroy(blast);
     }
 
 

@@ -26,7 +26,7 @@ public class PresentItem : MonoBehaviour
     void On()
     {
         // PresentDebli Emerge Status
-        GameObject newEnemy1 = Instantiate(PresentDebli);
-        newEnemy1.transform.position = new Vector3(Random.Range(-9f, 9f), Random.Range(-9f, 9f), player.transform.position.z+100);
+        GameObject box = Instantiate(PresentDebli);
+        box.transform.position = new Vector3(Random.Range(-9f, 9f), Random.Range(-9f, 9f), player.transform.position.z+100);
     }
 }

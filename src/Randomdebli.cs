@@ -13,11 +13,11 @@ public class Randomdebli : MonoBehaviour {
         for (int i=0;i<150;i++)
         {
             float size = Random.Range(3f, 15f);
-            GameObject mydetai = Instantiate(debli);
-            mydetai.transform.position = new Vector3(Random.Range(-200f, 200f), Random.Range(-150f, 200f), player.transform.position.z+Random.Range(200f,500f));
-            mydetai.transform.localEulerAngles = new Vector3(Random.Range(0, 361), Random.Range(0, 361), Random.Range(0, 361));
+            GameObject debris = Instantiate(debli);
+            debris.transform.position = new Vector3(Random.Range(-200f, 200f), Random.Range(-150f, 200f), player.transform.position.z+Random.Range(200f,500f));
+            debris.transform.localEulerAngles = new Vector3(Random.Range(0, 361), Random.Range(0, 361), Random.Range(0, 361));
 
-            mydetai.transform.localScale = new Vector3(size, size, size);
+            debris.transform.localScale = new Vector3(size, size, size);
         }
     }
 	
