@@ -11,16 +11,16 @@ public class ArtifactEnemy : MonoBehaviour
     public AudioClip explosion;     
     public AudioClip damaged;       //AudioClip = 音声ファイルといっていい
 
-    private GameObject expol;       //効果音再生オブジェクト
-    private GameObject dam;         //効果音再生オブジェクト
+    private GameObject explosionSpeaker;       //効果音再生オブジェクト
+    private GameObject damageSpeaker;         //効果音再生オブジェクト
     private float pi;               //動き計算用
 
     // Use this for initialization
     void Start()
     {
         HP = 30;
-        expol = GameObject.FindGameObjectWithTag("Audio"); //Unityちゃんからくる音声をここで見つける
-        dam = GameObject.FindGameObjectWithTag("AudioDamaged");
+        explosionSpeaker = GameObject.FindGameObjectWithTag("Audio"); //Unityちゃんからくる音声をここで見つける
+        damageSpeaker = GameObject.FindGameObjectWithTag("AudioDamaged");
     }
 
     private void OnEnable()
@@ -37,7 +37,7 @@ public class ArtifactEnemy : MonoBehaviour
         {
             ScoreManager.score += 300;
             ScoreManager.BornusScore = 300;
-            expol.GetComponent<AudioSource>().PlayOneShot(explosion);
+            explosionSpeaker.GetComponent<AudioSource>().PlayOneShot(explosion);
             this.gameObject.SetActive(false);
         }
 
@@ -62,7 +62,7 @@ public class ArtifactEnemy : MonoBehaviour
         if (other.tag == "beam")
         {
             HP -= 8;
-            dam.GetComponent<AudioSource>().PlayOneShot(damaged);   //出す(ダメージ)
+            damageSpeaker.GetComponent<AudioSource>().PlayOneShot(damaged);   //出す(ダメージ)
         }
 
         if (other.tag == "BombExplosion")

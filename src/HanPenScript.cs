@@ -6,15 +6,15 @@ public class HanPenScript : MonoBehaviour
     float posplus;
     float ro;
     private float HP;
-    private GameObject expol;
-    private GameObject dam;
+    private GameObject explosionSpeaker;
+    private GameObject damageSpeaker;
     public AudioClip explosion;
     public AudioClip damaged;
     // Start is called before the first frame update
     void Start()
     {
-        expol = GameObject.FindGameObjectWithTag("Audio");
-        dam = GameObject.FindGameObjectWithTag("AudioDamaged");
+        explosionSpeaker = GameObject.FindGameObjectWithTag("Audio");
+        damageSpeaker = GameObject.FindGameObjectWithTag("AudioDamaged");
     }
 
     void OnEnable(){ // 初期化　再初期化
@@ -31,7 +31,7 @@ public class HanPenScript : MonoBehaviour
         if(HP <= 0){
             ScoreManager.score += 500;
             ScoreManager.BornusScore = 500;
-            expol.GetComponent<AudioSource>().PlayOneShot(explosion);
+            explosionSpeaker.GetComponent<AudioSource>().PlayOneShot(explosion);
             gameObject.SetActive(false);
         }
         transform.position += new Vector3(0, 0, posplus*Time.deltaTime);
@@ -44,7 +44,7 @@ public class HanPenScript : MonoBehaviour
     void OnTriggerEnter(Collider other){
         if(other.tag == "beam"){
             HP += -8;
-            dam.GetComponent<AudioSource>().PlayOneShot(damaged);
+            damageSpeaker.GetComponent<AudioSource>().PlayOneShot(damaged);
         }
         if(other.tag == "dvBullet"){
             HP += -30;
