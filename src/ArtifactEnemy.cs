@@ -11,9 +11,9 @@ public class ArtifactEnemy : MonoBehaviour
     public AudioClip explosion;     
     public AudioClip damaged;       //AudioClip = 音声ファイルといっていい
 
-    private GameObject explosionSpeaker;       //効果音再生オブジェクト
-    private GameObject damageSpeaker;         //効果音再生オブジェクト
-    private float pi;               //動き計算用
+    private GameObject explosionSpeaker; //効果音再生オブジェクト
+    private GameObject damageSpeaker;    //効果音再生オブジェクト
+    private float θ;                     //動き計算用
 
     // Use this for initialization
     void Start()
@@ -42,11 +42,11 @@ public class ArtifactEnemy : MonoBehaviour
         }
 
         //お皿が飛んできて、斜めを往復しながら飛んでく
-        pi += Time.deltaTime;
-        transform.position += new Vector3(0, 20 * Mathf.Sin(2 * pi) * Time.deltaTime, -10 * Time.deltaTime);
-        if(pi > Mathf.PI*2)
+        θ += Time.deltaTime;
+        transform.position += new Vector3(0, 20 * Mathf.Sin(2 * θ) * Time.deltaTime, -10 * Time.deltaTime);
+        if(θ > Mathf.PI*2)
         {
-            pi = pi - (Mathf.PI * 2);
+            θ = θ - (Mathf.PI * 2);
         }
         transform.Rotate(rotateram.x * Time.deltaTime, rotateram.y * Time.deltaTime, rotateram.z * Time.deltaTime);
 

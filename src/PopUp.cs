@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class PopUp : MonoBehaviour
 {
 
-    private float cta;
+    private float θ;
 
     // Use this for initialization
     void Start()
@@ -17,20 +17,20 @@ public class PopUp : MonoBehaviour
     void Update()
     {
 
-        if (cta < Mathf.PI)
+        if (θ < Mathf.PI)
         {
-            cta += Mathf.PI / 10;
+            θ += Mathf.PI / 10;
             
             Text TextMsg = GetComponent<Text>();
-            TextMsg.color += new Color(0, 0, 0, 0.5f + 0.5f * -Mathf.Cos(cta));
+            TextMsg.color += new Color(0, 0, 0, 0.5f + 0.5f * -Mathf.Cos(θ));
         }
         else
         {
-            cta += Mathf.PI / 40;
+            θ += Mathf.PI / 40;
             Text TextMsg = GetComponent<Text>();
-            TextMsg.color += new Color(0, 0, 0, 0.5f + 0.5f * -Mathf.Cos(cta)); // Cos -1.0 ～ 1.0
+            TextMsg.color += new Color(0, 0, 0, 0.5f + 0.5f * -Mathf.Cos(θ)); // Cos -1.0 ～ 1.0
         }
-        if (cta >= 2 * Mathf.PI)    //一周したら消す
+        if (θ >= 2 * Mathf.PI)    //一周したら消す
         Destroy(gameObject);
     }
 }
