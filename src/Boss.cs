@@ -122,25 +122,25 @@ public class Boss : MonoBehaviour
         switch (i)
         {
             case 0:
-                if (!Ming)
+                if (!Missiling)
                 {
                     StartCoroutine("Missilelaunch", Random.Range(2, 10) * n);
-                    Ming = true;
+                    Missiling = true;
                 }
                 break;
             case 1:
-                if (!Ging)
+                if (!Gunning)
                 {
                     StartCoroutine(Gun(Random.Range(5, 20) * n));
-                    Ging = true;
+                    Gunning = true;
                 }
                 break;
             case 2:
 
-                if (!Bing)
+                if (!ArmBeaming)
                 {
                     StartCoroutine("ArmBeamlaunch", Random.Range(10, 40) * n);
-                    Bing = true;
+                    ArmBeaming = true;
                 }
                 break;
             case 3:
@@ -217,7 +217,7 @@ public class Boss : MonoBehaviour
             }
         }
 
-        Ming = false; 
+        Missiling = false; 
         IdleTime = IdleTime + 4 + 0.1f * n;
         Action = false;
     }
@@ -327,7 +327,7 @@ public class Boss : MonoBehaviour
             }
         }
 
-        Bing = false;
+        ArmBeaming = false;
         Body.SetBool("Ude",false);
         IdleTime = IdleTime + 4;
         Action = false;
@@ -454,7 +454,7 @@ public class Boss : MonoBehaviour
             }
         }
 
-        Ging = false;
+        Gunning = false;
         Action = false;
         if (!Beaming)
         foreach (GameObject g in beam)
@@ -467,7 +467,7 @@ public class Boss : MonoBehaviour
         Action = false;
     }
     
-    bool Ming, Ging, Bing;
+    bool Missiling, Gunning, ArmBeaming;
 
 
     [SerializeField] GameObject PrefubGun;
