@@ -66,29 +66,29 @@ public class AirWing_Pause : MonoBehaviour
         {
             case 1:
                 float movecursorL = 0;
-                float e = 0;
+                float fadeOut = 0;
                 if (pausecarsor_1.rectTransform.anchoredPosition.x > -1000)
                 {
                     movecursorL += Time.deltaTime * 1000;
-                    e += Time.deltaTime * 0.1f;
+                    fadeOut += Time.deltaTime * 0.1f;
                     pausecarsor_1.rectTransform.transform.position -= new Vector3(movecursorL, 0, 0);
                     if (pausecarsor_1.color.a > 0)
                     {
-                        pausecarsor_1.color -= new Color(0, 0, 0, e);
+                        pausecarsor_1.color -= new Color(0, 0, 0, fadeOut);
                     }
                 }
                 break;
             case -1:
                 float movecursorR = 0;
-                float f = 0;
+                float fadeIn = 0;
                 if (pausecarsor_1.rectTransform.anchoredPosition.x < -GameBackText.rectTransform.anchoredPosition.x)
                 {
                     movecursorR += Time.deltaTime * 1000;
-                    f += Time.deltaTime * 0.1f;
+                    fadeIn += Time.deltaTime * 0.1f;
                     pausecarsor_1.rectTransform.transform.position += new Vector3(movecursorR, 0, 0);
 
                     if (pausecarsor_1.color.a < 1)
-                        pausecarsor_1.color += new Color(0, 0, 0, f);
+                        pausecarsor_1.color += new Color(0, 0, 0, fadeIn);
                 }
 
                 if (!pauselag)
@@ -149,17 +149,17 @@ public class AirWing_Pause : MonoBehaviour
     //開くやつ
     IEnumerator Textaction()
     {
-        float ro = 0, ri = 0;
+        float speedX = 0, speedY = 0;
         while (PauseMenu.transform.localScale.x < 0.4f)
         {
-            ro += Time.deltaTime * 0.3f;
-            PauseMenu.transform.localScale += new Vector3(ro, 0, 0);
+            speedX += Time.deltaTime * 0.3f;
+            PauseMenu.transform.localScale += new Vector3(speedX, 0, 0);
             yield return new WaitForSecondsRealtime(0.01f);
         }
         while (PauseMenu.transform.localScale.y < 0.8f)
         {
-            ri += Time.deltaTime * 0.3f;
-            PauseMenu.transform.localScale += new Vector3(0, ri, 0);
+            speedY += Time.deltaTime * 0.3f;
+            PauseMenu.transform.localScale += new Vector3(0, speedY, 0);
             yield return new WaitForSecondsRealtime(0.01f);
         }
         foreach (Text a in pausetext)
@@ -177,17 +177,17 @@ public class AirWing_Pause : MonoBehaviour
     IEnumerator Pausekaijo()
     {
         Time.timeScale = 1;
-        float ro = 0, ri = 0;
+        float speedX = 0, speedY = 0;
         while (PauseMenu.transform.localScale.y > 0f)
         {
-            ri += Time.deltaTime * 0.1f;
-            PauseMenu.transform.localScale -= new Vector3(0, ri, 0);
+            speedY += Time.deltaTime * 0.1f;
+            PauseMenu.transform.localScale -= new Vector3(0, speedY, 0);
             yield return new WaitForSecondsRealtime(0.01f);
         }
         while (PauseMenu.transform.localScale.x > 0f)
         {
-            ro += Time.deltaTime * 0.1f;
-            PauseMenu.transform.localScale -= new Vector3(ro, 0, 0);
+            speedX += Time.deltaTime * 0.1f;
+            PauseMenu.transform.localScale -= new Vector3(speedX, 0, 0);
             yield return new WaitForSecondsRealtime(0.01f);
         }
         PauseMenu.transform.localScale = new Vector3(0, 0, 1);
