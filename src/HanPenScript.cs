@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class HanPenScript : MonoBehaviour
 {
-    int random;
-    float posplus;
-    float ro;
+    int direction;
+    float speed;
+    float turnSpeed;
     private float HP;
     private GameObject explosionSpeaker;
     private GameObject damageSpeaker;
@@ -19,10 +19,10 @@ public class HanPenScript : MonoBehaviour
 
     void OnEnable(){ // 初期化　再初期化
         HP = 150;
-        random = Random.Range(-1, 1);
-        posplus = Random.Range(-10f, -25f);
-        ro = Random.Range(20f,40f);
-        if(random == 0) {random = 1;}
+        direction = Random.Range(-1, 1);
+        speed = Random.Range(-10f, -25f);
+        turnSpeed = Random.Range(20f,40f);
+        if(direction == 0) {direction = 1;}
     }
 
     // Update is called once per frame
@@ -34,8 +34,8 @@ public class HanPenScript : MonoBehaviour
             explosionSpeaker.GetComponent<AudioSource>().PlayOneShot(explosion);
             gameObject.SetActive(false);
         }
-        transform.position += new Vector3(0, 0, posplus*Time.deltaTime);
-        transform.Rotate(new Vector3(random*ro*Time.deltaTime, 0 ,0));
+        transform.position += new Vector3(0, 0, speed*Time.deltaTime);
+        transform.Rotate(new Vector3(direction*turnSpeed*Time.deltaTime, 0 ,0));
         if(this.transform.position.z < -10){
                 gameObject.SetActive(false);
         }
