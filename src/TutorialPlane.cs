@@ -7,9 +7,9 @@ public class TutorialPlane : MonoBehaviour {
     public GameObject skelton;
     public GameObject skeltonwall;
 
-    private float counter;
-    private float counter2;
-    private float counter3;
+    private float floorTimer;
+    private float leftWallTimer;
+    private float rightWallTimer;
 
     // Use this for initialization
     void Start () {
@@ -18,11 +18,11 @@ public class TutorialPlane : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        counter += Time.deltaTime;
-        counter2 += Time.deltaTime;
-        counter3 += Time.deltaTime;
+        floorTimer += Time.deltaTime;
+        leftWallTimer += Time.deltaTime;
+        rightWallTimer += Time.deltaTime;
 
-        if (counter >= 0.5f)
+        if (floorTimer >= 0.5f)
         {
             for (int i = 0; i < 19; i++)
             {
@@ -31,9 +31,9 @@ public class TutorialPlane : MonoBehaviour {
             }
             
            
-            counter = 0.0f;
+            floorTimer = 0.0f;
         }
-        if (counter2 >= 0.5f)
+        if (leftWallTimer >= 0.5f)
         {
            
             if(80 >= Random.Range(0,100))
@@ -41,9 +41,9 @@ public class TutorialPlane : MonoBehaviour {
                 GameObject o = Instantiate(skeltonwall);
                 o.transform.position = new Vector3(-270+30* Random.Range(0, 8), -90-30 * Random.Range(0, 2), 420);
             }
-            counter2 = 0.0f;
+            leftWallTimer = 0.0f;
         }
-        if (counter3 >= 0.5f)
+        if (rightWallTimer >= 0.5f)
         {
 
             if (80 >= Random.Range(0, 100))
@@ -51,7 +51,7 @@ public class TutorialPlane : MonoBehaviour {
                 GameObject o = Instantiate(skeltonwall);
                 o.transform.position = new Vector3(30 * Random.Range(2, 10), -90 - 30 * Random.Range(0, 2), 420);
             }
-            counter3 = 0.0f;
+            rightWallTimer = 0.0f;
         }
         
     }
