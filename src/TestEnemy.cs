@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class TestEnemy : MonoBehaviour {
     private float RoundTime;
-    private float Center;
+    private float Stride;
     private float rad;
 	// Use this for initialization
 	void Start () {
         RoundTime = 8f;
-        Center = 0.2f;
+        Stride = 0.2f;
 
     }
 
@@ -20,7 +20,7 @@ public class TestEnemy : MonoBehaviour {
 
         }
 
-        transform.position += new Vector3(Center * Mathf.Cos(rad), Center * Mathf.Sin(rad), 0);//円周上を移動
+        transform.position += new Vector3(Stride * Mathf.Cos(rad), Stride * Mathf.Sin(rad), 0);//円周上を移動
 
     }
 }

@@ -9,11 +9,11 @@ public class Testscropt : MonoBehaviour {
     float θ;
     float grav = 9.8f;
 
-    bool l;
+    bool colliding;
 
 
 	void Start () {
-        l = false;
+        colliding = false;
 	}
 
     // Update is called once per frame
@@ -65,12 +65,12 @@ public class Testscropt : MonoBehaviour {
 
     private void OnCollisionStay(Collision collision)
     {
-        l = true;
+        colliding = true;
     }
 
     private void OnCollisionExit(Collision collision)
     {
-        l = false;
+        colliding = false;
     }
 
 }
