@@ -53,7 +53,7 @@ public class PlayerUI : MonoBehaviour
 
     bool checkpause;
 
-    bool checklist;
+    bool gameOverShown;
 
     public GameObject expl;
 
@@ -113,7 +113,7 @@ public class PlayerUI : MonoBehaviour
 
         recoverpoint = 0;
 
-        checklist = false;
+        gameOverShown = false;
 
         SelectPause = 1;
 
@@ -259,7 +259,7 @@ void Update () {
             }
 
             StartCoroutine("kakunin");
-            if (checklist == true)
+            if (gameOverShown == true)
             {
 
                 Time.timeScale = 0;
@@ -557,7 +557,7 @@ void Update () {
     {
         yield return new WaitForSeconds(3.5f);
 
-        checklist = true;
+        gameOverShown = true;
     }
 
     IEnumerator decHP()

@@ -22,12 +22,12 @@ public class TutorialExplnae : MonoBehaviour {
     int step;
     private float pushtime;
     private float pushmax;
-    private int check = 1;
+    private int slowToggle = 1;
 
     private bool lagon;
     private float eachlagtime;
     private bool freeze;
-    private bool des;
+    private bool tanksSent;
 
     private float gaugebefore;
     private float times;
@@ -41,7 +41,7 @@ public class TutorialExplnae : MonoBehaviour {
         pushmax = 6;
         freeze = false;
         eachlagtime = 0;
-        des = false;
+        tanksSent = false;
         times = 3.0f;
         ClearGaugetext.text = "クリアゲージ";
         gaugebefore = 0;
@@ -178,8 +178,8 @@ public class TutorialExplnae : MonoBehaviour {
                             if (Input.GetKey(KeyChange.KeyName[4])) pushtime += Time.deltaTime;
                             break;
                         case 2:
-                            if (Input.GetKeyDown(KeyCode.JoystickButton10)) check *= -1;
-                            if(check==-1)
+                            if (Input.GetKeyDown(KeyCode.JoystickButton10)) slowToggle *= -1;
+                            if(slowToggle==-1)
                             pushtime += Time.deltaTime;
                             break;
                     }
@@ -243,11 +243,11 @@ public class TutorialExplnae : MonoBehaviour {
                         Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
                         times = 0;
                     }
-                    if(!des)
+                    if(!tanksSent)
                     {
                         Instantiate(tankA, new Vector3(5, 0, 50), Quaternion.identity);
                         Instantiate(tankB, new Vector3(-5, 0, 50), Quaternion.identity);
-                        des = true;
+                        tanksSent = true;
                     }
                     if (destroycheck == 1)
                     {
