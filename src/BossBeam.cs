@@ -44,11 +44,11 @@ public class BossBeam : MonoBehaviour
     {
         this.transform.LookAt(this.transform.position + 100 * lastvec);
 
-        Vector3 h = Player.transform.position - pos;
+        Vector3 toPlayer = Player.transform.position - pos;
 
         Vector3 a = Vector3.zero;  //加速度 //随時更新
 
-        a += (h - (vec * TimeLeft)) * 2 / (TimeLeft * TimeLeft);
+        a += (toPlayer - (vec * TimeLeft)) * 2 / (TimeLeft * TimeLeft);
 
         TimeLeft -= Time.deltaTime;
         vec += a * Time.deltaTime;
