@@ -64,7 +64,7 @@ public class NewPlayerController : MonoBehaviour {
             }
             
             move_X(deg_x);
-            radiusY();
+            tilt_Y();
             Player.transform.localEulerAngles += new Vector3(0 , Time.deltaTime * radY, 0);
         }
         else if (Input.GetKey(KeyCode.A) == true)
@@ -90,7 +90,7 @@ public class NewPlayerController : MonoBehaviour {
             }
             
             move_X(deg_x);
-            radiusY();
+            tilt_Y();
         }
         else if (Input.GetKey(KeyCode.D) == true)
         {
@@ -113,7 +113,7 @@ public class NewPlayerController : MonoBehaviour {
             }
             
             move_Y(deg_y);
-            radiusZ();
+            tilt_Z();
         }
         else if (Input.GetKey(KeyCode.S) == true)
         {
@@ -136,7 +136,7 @@ public class NewPlayerController : MonoBehaviour {
             }
             
             move_Y(deg_y);
-            radiusZ();
+            tilt_Z();
         }
         else if (Input.GetKey(KeyCode.W) == true)
         {
@@ -317,7 +317,7 @@ public class NewPlayerController : MonoBehaviour {
 
 
     //Angle applied to player when pressing A and D
-    private void radiusY()
+    private void tilt_Y()
     {
         if (FirstKey_x > 0)
         {
@@ -351,7 +351,7 @@ public class NewPlayerController : MonoBehaviour {
 
 
     //Angle applied to player when pressing W and S
-    private void radiusZ()
+    private void tilt_Z()
     {
         if (FirstKey_y > 0)
         {
