@@ -17,9 +17,9 @@ public class title_script : MonoBehaviour //타이틀 - 조작
     private bool before_start = false;
     public bool check = false;
     private static int select_place = 1;
-    private float Select_xy;
+    private float Move_start_y;
     int point_a = 1;
-    int Arrowchecker = 0;
+    int Move_direction = 0;
     private float origin_color_r;
     private float origin_color_g;
     private float origin_color_b;
@@ -242,8 +242,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = 1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = 1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place++;
                             test_place++;
                         }
@@ -256,8 +256,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = -1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = -1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place--;
                             test_place--;
                         }
@@ -265,8 +265,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = 1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = 1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place++;
                             test_place++;
                         }
@@ -276,8 +276,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = -1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = -1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place--;
                             test_place--;
                         }
@@ -296,8 +296,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = 1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = 1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place++;
                             test_place++;
                         }
@@ -310,8 +310,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = -1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = -1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place--;
                             test_place--;
                         }
@@ -319,8 +319,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = 1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = 1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place++;
                             test_place++;
                         }
@@ -330,8 +330,8 @@ public class title_script : MonoBehaviour //타이틀 - 조작
                         {
                             StartCoroutine("Lag_Time");
                             Move_check = true;
-                            Arrowchecker = -1;
-                            Select_xy = exit.rectTransform.anchoredPosition.y;
+                            Move_direction = -1;
+                            Move_start_y = exit.rectTransform.anchoredPosition.y;
                             select_place--;
                             test_place--;
                         }
@@ -344,13 +344,13 @@ public class title_script : MonoBehaviour //타이틀 - 조작
         color_x();
         if (Move_check == true)
         {
-            float step = Mathf.Min(600 * Time.deltaTime, -x - Mathf.Abs(Select_xy - exit.rectTransform.anchoredPosition.y)); //x 간격에서 멈춤
-            exit.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
-            gellery.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
-            tutorial.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
-            option.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
-            game_start.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
-            endless.rectTransform.anchoredPosition3D += new Vector3(0, Arrowchecker * step, 0f);
+            float step = Mathf.Min(600 * Time.deltaTime, -x - Mathf.Abs(Move_start_y - exit.rectTransform.anchoredPosition.y)); //x 간격에서 멈춤
+            exit.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
+            gellery.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
+            tutorial.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
+            option.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
+            game_start.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
+            endless.rectTransform.anchoredPosition3D += new Vector3(0, Move_direction * step, 0f);
             if (step < 600 * Time.deltaTime)
                 Move_check = false;
         }
