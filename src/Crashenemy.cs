@@ -36,7 +36,7 @@ public class Crashenemy : MonoBehaviour
         }
         for (int i = 0; i < 7; i++)
         {
-            transform.localEulerAngles -= new Vector3(0, 0, 2.6999998f);
+            transform.localEulerAngles -= new Vector3(0, 0, 2.7f);
             yield return null;
         }
         for (int i = 0; i < 8; i++)
@@ -46,7 +46,7 @@ public class Crashenemy : MonoBehaviour
         }
         for (int i = 0; i < 12; i++)
         {
-            transform.localEulerAngles -= new Vector3(0, 0, 1.8000001f);
+            transform.localEulerAngles -= new Vector3(0, 0, 1.8f);
             yield return null;
         }
         transform.localEulerAngles += new Vector3(0, 0, 0.3f);
